@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Data.Entity;
+
+namespace termProject.Models
+{
+    public class loginInter : IloginInter
+    {
+        private DatabaseEntities3 da = new DatabaseEntities3();
+        public List<team> loginTeam (team t)
+        {
+            List<team> teams = da.teams.Where(x => x.email.Equals(t.email) && x.password.Equals(t.password)).ToList();
+            return teams;
+        }
+        public List<team> getTeam(int id)
+        {
+            List<team> teams = da.teams.Where(x => x.Id == id).ToList();
+            return teams;
+        }
+        public List<player> loginPlayer (string email,string password)
+        {
+            List<player> players = da.players.Where(x => x.email.Equals(email) && x.password.Equals(password)).ToList();
+            return players;
+        }
+        public team saveLoginData (team team)
+        {
+          da.teams.Add(team);
+          da.SaveChanges();
+          team t = da.teams.Where(x => x.email.Equals(team.email) && x.password.Equals(team.password)).First();
+          return t;
+        }
+    }
+}

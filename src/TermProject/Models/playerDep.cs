@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+
+namespace termProject.Models
+{
+    public interface IplayerDep
+    {
+        List<player> Players(int teamId);
+        void addPlayersaver(player pl);
+    }
+    public class playerDep:IplayerDep
+    {
+
+        DatabaseEntities3 da = new DatabaseEntities3();
+        public void addPlayersaver(player pl)
+        {
+            da.players.Add(pl);
+            da.SaveChanges();
+        }
+
+        public List<player> Players(int teamId)
+        {
+            List<player> playersLIst = da.players.Where(x => x.TeamId == teamId).ToList();
+            return playersLIst;
+        }
+    }
+}
