@@ -16,6 +16,8 @@ namespace TermProject.App_Start
     using Microsoft.Web.Infrastructure.DynamicModuleHelper;
     using Ninject;
     using Ninject.Web.Common;
+    using System.Web.Mvc;
+    using termProject.Models;
 
     public static class NinjectWebCommon 
     {
@@ -52,6 +54,7 @@ namespace TermProject.App_Start
                 kernel.Bind<IHttpModule>().To<HttpApplicationInitializationHttpModule>();
 
                 RegisterServices(kernel);
+                DependencyResolver.SetResolver(t => kernel.TryGet(t), t => kernel.GetAll(t));
                 return kernel;
             }
             catch
@@ -69,6 +72,17 @@ namespace TermProject.App_Start
         {
             kernel.Bind<TermProject.Models.IHotelRepositry>().To<TermProject.Models.HotelRepositry>();
             kernel.Bind<TermProject.Models.IUserRepositry>().To<TermProject.Models.UserRepositry>();
+            kernel.Bind<TermProject.Models.IFactoryRepository>().To<TermProject.Models.factoryRepository>();
+            kernel.Bind<TermProject.Models.ICustomerRepository>().To<TermProject.Models.CustomerRepository>();
+            kernel.Bind<TermProject.Models.IProductRepository>().To<TermProject.Models.ProductRepository>();
+            kernel.Bind<TermProject.Models.IRatings>().To<TermProject.Models.RatingClass>();
+            kernel.Bind<TermProject.Models.IChocolate>().To<TermProject.Models.AdminClass>();
+            kernel.Bind<TermProject.Models.IHomeRepository>().To<TermProject.Models.HomeRepository>();
+            kernel.Bind<IAdminDep>().To<AdminDep>();
+            kernel.Bind<IloginInter>().To<loginInter>();
+            kernel.Bind<ImainInjection>().To<mainInjection>();
+            kernel.Bind<IplayerDep>().To<playerDep>();
+            kernel.Bind<IrequestDep>().To<requestDep>();
         }        
     }
 }

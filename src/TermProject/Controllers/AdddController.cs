@@ -48,7 +48,7 @@ namespace TermProject.Controllers
             {
 
                 var file = Request.Files[i];
-                file.SaveAs(Server.MapPath("~\\Files\\" + Path.GetFileName(file.FileName)));
+                file.SaveAs(Server.MapPath("~/Files/" + Path.GetFileName(file.FileName)));
             }
             return View("add_data");
         }

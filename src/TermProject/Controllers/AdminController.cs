@@ -162,7 +162,7 @@ namespace TermProject.Controllers
                     }
 
                     HttpPostedFileBase stream = Request.Files[i];
-                    stream.SaveAs(Server.MapPath("~\\images\\hotel\\" + imgMax.Id + "_" + imgMax.HotelId + ".jpg"));
+                    stream.SaveAs(Server.MapPath("~/images/hotel/" + imgMax.Id + "_" + imgMax.HotelId + ".jpg"));
                 }
 
                 return RedirectToAction("AddRoom/" + hId, "Admin");
@@ -321,7 +321,7 @@ namespace TermProject.Controllers
                     Image imgMax = repo.GetLastImage();
 
                     HttpPostedFileBase stream = Request.Files[i];
-                    stream.SaveAs(Server.MapPath("~\\images\\hotel\\" + imgMax.Id + "_" + imgMax.HotelId + ".jpg"));
+                    stream.SaveAs(Server.MapPath("~/images/hotel/" + imgMax.Id + "_" + imgMax.HotelId + ".jpg"));
                 }
 
                 return RedirectToAction("UpdateRoom/" + hId, "Admin");

@@ -35,7 +35,7 @@ namespace TermProject.Controllers
                     Room r = e.Rooms.FirstOrDefault(x => x.Id == b.RoomId);
                     r.Available = r.Available - b.NoOfRoom;
 
-                    e.Entry(r).State = System.Data.EntityState.Modified;
+                    e.Entry(r).State = System.Data.Entity.EntityState.Modified;
                     e.SaveChanges();
 
 
@@ -84,7 +84,7 @@ namespace TermProject.Controllers
                 {
                     Room r = e.Rooms.FirstOrDefault(x => x.Id == bookingQ.RoomId);
                     r.Available = r.Available + bookingQ.NoOfRoom;
-                    e.Entry(r).State = System.Data.EntityState.Modified;
+                    e.Entry(r).State = System.Data.Entity.EntityState.Modified;
                     e.SaveChanges();
 
                     e.Bookings.Remove(bookingQ);

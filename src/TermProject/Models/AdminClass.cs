@@ -23,7 +23,7 @@ namespace TermProject.Models
         {
             // Marking the entity Modified attaches it and writes every column, so fields left
             // empty on c overwrite stored values.
-            e.Entry(c).State = System.Data.EntityState.Modified;
+            e.Entry(c).State = System.Data.Entity.EntityState.Modified;
             e.SaveChanges();
         }
 

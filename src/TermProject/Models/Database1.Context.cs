@@ -16,8 +16,10 @@ namespace TermProject.Models
         }
     
     
+        public DbSet<Admin> Admins { get; set; }
         public DbSet<Bank> Banks { get; set; }
         public DbSet<LoginInfo> LoginInfoes { get; set; }
+        public DbSet<Products> Products { get; set; }
         public DbSet<Reserved> Reserveds { get; set; }
         public DbSet<Schedule> Schedules { get; set; }
     }

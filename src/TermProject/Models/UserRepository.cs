@@ -5,18 +5,13 @@ using System.Web;
 
 namespace TermProject.Models
 {
-    public class UserRepository : IUserRepsitory
+    public partial class UserRepository : IUserRepsitory
     {
         private Database1Entities5 ed = new Database1Entities5();
 
         public List<IceCream> getAllIceCreams()
         {
             return ed.IceCreams.ToList();
-        }
-
-        public List<IceCream> getByBrand(string i)
-        {
-            return ed.IceCreams.Where(x => x.brand == i).ToList() ;
         }
 
         public List<Receipe> getAllReceipes()

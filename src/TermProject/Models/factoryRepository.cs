@@ -19,7 +19,7 @@ namespace TermProject.Models
         {
                 using (Database1Entities2 db = new Database1Entities2())
                 {
-                    db.Entry(f).State = System.Data.EntityState.Modified;
+                    db.Entry(f).State = System.Data.Entity.EntityState.Modified;
                     db.SaveChanges();
                 }
           

@@ -6,7 +6,7 @@ namespace termProject.Models
         public string name { get; set; }
         public string city { get; set; }
         public string stadium { get; set; }
-        public string img { get; set; }
+        public string imgsrc { get; set; }
         public string banner { get; set; }
         public string video { get; set; }
         public string email { get; set; }

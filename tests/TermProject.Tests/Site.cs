@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+
+namespace TermProject.Tests
+{
+    /// <summary>
+    /// A visitor of the site started by scripts/start.sh: one cookie jar (the session) a client.
+    /// </summary>
+    public static class Site
+    {
+        public static readonly Uri Base = new Uri(Environment.GetEnvironmentVariable("TP_BASE") ?? "http://127.0.0.1:8080/");
+
+        public static HttpClient Visitor()
+        {
+            var handler = new HttpClientHandler { CookieContainer = new CookieContainer() };
+            return new HttpClient(handler) { BaseAddress = Base, Timeout = TimeSpan.FromMinutes(5) };
+        }
+
+        public static string Unique(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
+        }
+
+        public static string Page(this HttpClient c, string url)
+        {
+            var r = c.GetAsync(url).Result;
+            return r.StatusCode + " " + r.RequestMessage.RequestUri.AbsolutePath + "\n" + r.Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>Posts a form (name, value, name, value...); a value of type byte[] goes as a file.</summary>
+        public static string Post(this HttpClient c, string url, params object[] fields)
+        {
+            HttpContent content;
+            if (fields.OfType<byte[]>().Any())
+            {
+                var multi = new MultipartFormDataContent();
+                for (int i = 0; i < fields.Length; i += 2)
+                {
+                    if (fields[i + 1] is byte[] bytes)
+                        multi.Add(new ByteArrayContent(bytes), (string)fields[i], Unique("f") + ".jpg");
+                    else
+                        multi.Add(new StringContent(fields[i + 1].ToString()), (string)fields[i]);
+                }
+                content = multi;
+            }
+            else
+            {
+                var pairs = new List<KeyValuePair<string, string>>();
+                for (int i = 0; i < fields.Length; i += 2)
+                    pairs.Add(new KeyValuePair<string, string>((string)fields[i], fields[i + 1].ToString()));
+                content = new FormUrlEncodedContent(pairs);
+            }
+            var r = c.PostAsync(url, content).Result;
+            return r.StatusCode + " " + r.RequestMessage.RequestUri.AbsolutePath + "\n" + r.Content.ReadAsStringAsync().Result;
+        }
+    }
+}
