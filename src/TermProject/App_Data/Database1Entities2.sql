@@ -1,0 +1,5 @@
+CREATE DATABASE IF NOT EXISTS Database1Entities2;
+USE Database1Entities2;
+CREATE TABLE IF NOT EXISTS factory (
+  Id INT AUTO_INCREMENT PRIMARY KEY, item_name VARCHAR(100), price INT, item_category VARCHAR(100)
+);
