@@ -21,7 +21,7 @@ namespace termProject.Controllers
         public ActionResult setDate (matchRequest m)
         {
             m.SteamId = (int)Session["id"];
-            m.RteamId = (int)Session["Vid"];
+            m.RteamId = (int?)Session["Vid"] ?? (int)Session["id"];
             if (m.SteamId != m.RteamId)
             {
                 m.SteamName = Session["name"].ToString();

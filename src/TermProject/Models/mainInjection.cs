@@ -11,7 +11,7 @@ namespace termProject.Models
         private DatabaseEntities3 da = new DatabaseEntities3();
         public IQueryable<team> Search (string key)
         {
-            IQueryable<team> teams =  da.teams.Where(y => y.name.Contains(key) || y.email.Equals(key));
+            IQueryable<team> teams =  da.teams.Where(y => y.name.IndexOf(key) >= 0 || y.email.Equals(key));
             return teams;
         }
         public List<message> getMessage (int id)
