@@ -32,11 +32,11 @@ namespace termProject.Controllers
             Session["email"] = teams.First().email;
             Session["id"] = teams.First().Id;
             Session["name"] = teams.First().name;
-            Session["img"] = "/content/images/"+teams.First().imgsrc;
+            Session["img"] = "/content/files/"+teams.First().imgsrc;
             Session["playername"] = null;
             Session["playerimg"] = null;
             Session["Vname"] = teams.First().name;
-            Session["Vimg"] = "/content/images/" + teams.First().imgsrc;
+            Session["Vimg"] = "/content/files/" + teams.First().imgsrc;
             Session["Vid"] = teams.First().Id;
             return RedirectToAction("cover","main");
           }
@@ -51,9 +51,9 @@ namespace termProject.Controllers
                 Session["id"] = teamdata.First().Id;
                 Session["Vid"] = teamdata.First().Id;
                   Session["name"] = teamdata.First().name;
-                  Session["img"] = "/content/images/" + teamdata.First().imgsrc;
+                  Session["img"] = "/content/files/" + teamdata.First().imgsrc;
                   Session["Vname"] = teamdata.First().name;
-                  Session["Vimg"] = "/content/images/" + teamdata.First().imgsrc;
+                  Session["Vimg"] = "/content/files/" + teamdata.First().imgsrc;
                   Session["playername"] = players.First().name;
                   Session["playerimg"] = "/content/images/" + players.First().img;
                     return RedirectToAction("cover","main");

@@ -54,7 +54,7 @@ namespace termProject.Controllers
             if (teams.Any())
             {
                 Session["Vname"] = teams.First().name;
-                Session["Vimg"] = "/content/images/" + teams.First().imgsrc;
+                Session["Vimg"] = "/content/files/" + teams.First().imgsrc;
                 Session["searchTeam"] = true;
             }
             return RedirectToAction("cover");
