@@ -168,7 +168,8 @@ namespace TermProject.Controllers
             // && binds tighter than ||, so a chocolate is returned when its name matches, or its
             // price falls in the band, or its category matches; the three filters widen the result
             // rather than narrow it.
-            List<Chocolate> c = e.Chocolates.Where(x => x.Name.Contains(sname) || x.Price >= from && x.Price <= to || x.Category.Contains(cname)).ToList();
+            // IndexOf, not Contains: the MySQL provider turns Contains(variable) into LIKE '%p__linq__0%'.
+            List<Chocolate> c = e.Chocolates.Where(x => x.Name.IndexOf(sname) >= 0 || x.Price >= from && x.Price <= to || x.Category.IndexOf(cname) >= 0).ToList();
             return Json(c, JsonRequestBehavior.AllowGet);
         }
     }
