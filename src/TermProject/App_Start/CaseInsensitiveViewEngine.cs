@@ -33,6 +33,12 @@ namespace termProject
             string dir = HostingEnvironment.MapPath("~/");
             foreach (string part in virtualPath.TrimStart('~', '/').Split('/'))
             {
+                if (part == "..")
+                {
+                    path = path.Substring(0, path.LastIndexOf('/'));
+                    dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+                    continue;
+                }
                 string found = Directory.Exists(dir) ? Directory.EnumerateFileSystemEntries(dir).Select(Path.GetFileName).FirstOrDefault(n => string.Equals(n, part, StringComparison.OrdinalIgnoreCase)) : null;
                 if (found == null)
                 {

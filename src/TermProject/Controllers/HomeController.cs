@@ -39,7 +39,7 @@ namespace TermProject.Controllers
                 Session["isUser"] = true;
                 Session["UId"] = shopUser.UId;
                 Session["firstname"] = shopUser.firstname;
-                Session["image"] = shopUser.image;
+                Session["image"] = System.IO.Path.GetFileName(shopUser.image);
                 if (shopUser.email.Equals("manager@hotels.example"))
                 {
                     Session["isAdmin"] = true;

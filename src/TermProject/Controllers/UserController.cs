@@ -104,7 +104,6 @@ namespace TermProject.Controllers
 
                 if (repo.edit(u))
                 {
-                    Session["UId"] = null;
                     return View("viewProfile");
                 }
                 return View("updateProfile");

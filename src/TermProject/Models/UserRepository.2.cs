@@ -29,7 +29,8 @@ namespace TermProject.Models
         public List<IceCream> getByBrand(string name)
         {
             // Matches a substring of either brand or name, e.g. "van" matches brand "Vanhouse".
-            var p = ed.IceCreams.Where(y => y.brand.Contains(name) || y.name.Contains(name));
+            // IndexOf, not Contains: the MySQL provider turns Contains(variable) into LIKE '%p__linq__0%'.
+            var p = ed.IceCreams.Where(y => y.brand.IndexOf(name) >= 0 || y.name.IndexOf(name) >= 0);
             var res = p.Select(u => u).ToList();
             // When nothing matches, the full list is returned, so the result is empty only when
             // the table is empty.
