@@ -9,12 +9,7 @@ namespace TermProject.Tests
     {
         static easyLivingDatabaseEntities Db() => new easyLivingDatabaseEntities();
 
-        static HttpClient SignIn(string e, string pw = "pw")
-        {
-            var v = Site.Visitor();
-            v.Post("/Home/Login", "Email", e, "Password", pw);
-            return v;
-        }
+        static HttpClient SignIn(string e, string pw = "pw") => Site.SignIn(e, pw);
 
         HttpClient m = SignIn("manager@hotels.example", "manager123"), g; // the manager, this test's guest
         string e;

@@ -17,18 +17,14 @@ namespace TermProject.Tests
 
         static HttpClient Member()
         {
-            var c = Site.Visitor();
             string email = Site.Unique("ice") + "@mail.example";
-            SignUp(c, email);
-            c.Post("/Home/Login", "Email", email, "Password", "pw");
-            return c;
+            SignUp(Site.Visitor(), email);
+            return Site.SignIn(email, "pw");
         }
 
         static HttpClient Admin()
         {
-            var c = Site.Visitor();
-            c.Post("/Home/Login", "Email", "manager@hotels.example", "Password", "manager123");
-            return c;
+            return Site.SignIn("manager@hotels.example", "manager123");
         }
 
         [Fact]

@@ -19,6 +19,14 @@ namespace TermProject.Tests
             return new HttpClient(handler) { BaseAddress = Base, Timeout = TimeSpan.FromMinutes(5) };
         }
 
+        /// <summary>A visitor signed in at Home/Login (the hotel and the ice-cream shop share it).</summary>
+        public static HttpClient SignIn(string email, string password)
+        {
+            var c = Visitor();
+            c.Post("/Home/Login", "Email", email, "Password", password);
+            return c;
+        }
+
         public static string Unique(string prefix)
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
