@@ -126,7 +126,9 @@ namespace TermProject.Tests
             string player = AddPlayer(t, Site.Unique("p")), a = "/AdminSide/";
             Assert.StartsWith("OK", t.V.Page(a + "Index"));
             Assert.Contains(t.Name, t.V.Page(a + "home"));
-            Assert.Contains(t.Name, t.V.Page(a + "ViewTeam/" + t.Id));
+            string view = t.V.Page(a + "ViewTeam/" + t.Id);
+            Assert.Contains(t.Name, view);
+            Assert.Equal(new byte[] { 1 }, t.V.GetByteArrayAsync(Get(view, "src=\"([^\"]+)\" height=\"60\"")).Result);
             Assert.Contains(player, t.V.Page(a + "players/" + t.Id));
             Assert.Contains("updateSave", t.V.Page(a + "update?id=" + t.Id));
             Assert.Contains(t.Name + "X", t.V.Post(a + "updateSave", "Id", t.Id, "name", t.Name + "X", "email", t.Email, "password", "pw"));
