@@ -11,3 +11,4 @@ CREATE TABLE IF NOT EXISTS Schedules (
 );
 CREATE TABLE IF NOT EXISTS LoginInfoes (UserName VARCHAR(50) PRIMARY KEY, Password VARCHAR(50));
 INSERT IGNORE INTO Admins (Id, AdminName, Password) VALUES (1, 'admin', 'admin123');
+ALTER TABLE LoginInfoes MODIFY Password VARCHAR(100);
