@@ -19,6 +19,13 @@ namespace TermProject.Tests
 
         static string Get(string page, string re) { return Regex.Match(page, re).Groups[1].Value; }
 
+        static string Upload(HttpClient v, string url, string file, params string[] f) // fields f and a file of that name
+        {
+            var m = new MultipartFormDataContent { { new ByteArrayContent(new byte[] { 5 }), "file", file } };
+            for (int i = 0; i < f.Length; i += 2) m.Add(new StringContent(f[i + 1]), f[i]);
+            return v.PostAsync(url, m).Result.Content.ReadAsStringAsync().Result;
+        }
+
         static T Team() // signs a new team up, password "pw"
         {
             var t = new T();
@@ -41,6 +48,10 @@ namespace TermProject.Tests
         {
             var v = Team().V;
             Assert.StartsWith("OK", v.Page(Get(v.Page("/main/cover"), "src=\"(/content/files/[^\"]+)")));
+            string[] f = { "name", "N", "email", Site.Unique("t"), "password", "pw" }, src = new string[2];
+            for (int i = 0; i < 2; i++) src[i] = Get(Upload(Site.Visitor(), "/login/saveLoginData", "same.jpg", f), "src=\"(/content/files/[^\"]+)");
+            Assert.NotEqual(src[0], src[1]);
+            Assert.Contains("saveLoginData", Upload(Site.Visitor(), "/login/saveLoginData", "x.html", f));
         }
 
         [Fact]
@@ -82,7 +93,12 @@ namespace TermProject.Tests
         }
 
         [Fact]
-        public void AddedPlayerIsListedWithPicture() { AddPlayer(Team(), Site.Unique("p")); }
+        public void AddedPlayerIsListedWithPicture()
+        {
+            var t = Team();
+            AddPlayer(t, Site.Unique("p"));
+            Assert.Contains("addPlayersaver", Upload(t.V, "/player/addPlayersaver", "x.html", "name", "N"));
+        }
 
         [Fact]
         public void PlayerSignsInToTeamWallAndPostsAsPlayer()

@@ -65,7 +65,11 @@ namespace termProject.Controllers
         public ActionResult saveLoginData (team team, HttpPostedFileBase file)
         {
           
-          string fileName = Path.GetFileName(file.FileName);
+          string fileName = pictureName.For(file);
+          if (fileName == null)
+          {
+            return RedirectToAction("home");
+          }
           team.imgsrc = fileName;
           file.SaveAs(Server.MapPath("~/content/files/"+fileName));
           team t = da.saveLoginData(team);

@@ -17,7 +17,11 @@ namespace termProject.Controllers
         }
         public ActionResult addPlayersaver(player pl, HttpPostedFileBase file)
         {
-            string fileName = Path.GetFileName(file.FileName);
+            string fileName = pictureName.For(file);
+            if (fileName == null)
+            {
+                return RedirectToAction("addPlayer");
+            }
             string path = Server.MapPath("~/content/images/" + fileName).ToString();
             pl.img = fileName;
             file.SaveAs(Server.MapPath("~/content/images/"+fileName));
