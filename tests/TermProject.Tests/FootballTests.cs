@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -41,6 +42,7 @@ namespace TermProject.Tests
             var t = Team();
             Assert.Contains(t.Name, Site.Visitor().Post("/login/login", "email", t.Email, "password", "pw"));
             Assert.StartsWith("OK /\n", Site.Visitor().Post("/login/login", "email", t.Email, "password", "no"));
+            Assert.NotEqual("pw", new termProject.Models.DatabaseEntities3().teams.Single(x => x.email == t.Email).password);
         }
 
         [Fact]
@@ -107,6 +109,7 @@ namespace TermProject.Tests
             string player = AddPlayer(t, p.Email);
             Assert.Contains(t.Name, p.V.Post("/login/login", "email", p.Email, "password", "pp"));
             Assert.Contains("<b>" + player + "</b>: hi", p.V.Post("/main/wallPost", "message1", "hi", "teamId", t.Id));
+            Assert.NotEqual("pp", new termProject.Models.DatabaseEntities3().players.Single(x => x.email == p.Email).password);
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Data.Entity;
+using TermProject.Models;
 
 namespace termProject.Models
 {
@@ -56,7 +57,10 @@ namespace termProject.Models
                 List<team> teams = db.teams.Where(x => x.Id == t.Id).ToList();
                 teams.First().name = t.name;
                 teams.First().email = t.email;
-                teams.First().password = t.password;
+                if (t.password != null && t.password != teams.First().password)
+                {
+                    teams.First().password = PasswordHash.Hash(t.password);
+                }
                 db.SaveChanges();
             }
         }

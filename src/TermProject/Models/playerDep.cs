@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
+using TermProject.Models;
 
 namespace termProject.Models
 {
@@ -15,6 +16,7 @@ namespace termProject.Models
         DatabaseEntities3 da = new DatabaseEntities3();
         public void addPlayersaver(player pl)
         {
+            pl.password = pl.password == null ? null : PasswordHash.Hash(pl.password);
             da.players.Add(pl);
             da.SaveChanges();
         }
