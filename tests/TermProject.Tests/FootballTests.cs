@@ -122,8 +122,9 @@ namespace TermProject.Tests
             a.V.Post("/request/setDate", "date", "2027-01-01", "time", "10:00", "venu", venue, "message", "m");
             Assert.Contains("Match requests (1)", b.V.Page("/main/cover"));
             Assert.Contains(venue, list = b.V.Page("/request/matchRequest"));
+            Team().V.Page(list = Get(list, "(/request/AcceptRequest/\\d+)"));
             Assert.DoesNotContain(venue, b.V.Page("/AdminSide/seeMatches"));
-            Assert.StartsWith("OK /main/Cover", b.V.Page(Get(list, "(/request/AcceptRequest/\\d+)")));
+            Assert.StartsWith("OK /main/Cover", b.V.Page(list));
             Assert.DoesNotContain(venue, b.V.Page("/request/matchRequest"));
             Assert.Contains(venue, b.V.Page("/AdminSide/seeMatches"));
         }

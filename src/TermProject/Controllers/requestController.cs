@@ -44,7 +44,10 @@ namespace termProject.Controllers
         public ActionResult AcceptRequest (int id)
         {
             ViewBag.id = id;
-            da.AcceptRequest(id);
+            if (Session["id"] != null && da.matchRequest((int)Session["id"]).Any(x => x.Id == id))
+            {
+                da.AcceptRequest(id);
+            }
             return RedirectToAction("Cover","main");
         }
     }
