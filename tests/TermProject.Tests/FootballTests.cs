@@ -20,6 +20,8 @@ namespace TermProject.Tests
 
         static string Get(string page, string re) { return Regex.Match(page, re).Groups[1].Value; }
 
+        static string Token(T t) { return Get(t.V.Page("/main/cover"), "__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)"); }
+
         static string Upload(HttpClient v, string url, string file, params string[] f) // fields f and a file of that name
         {
             var m = new MultipartFormDataContent { { new ByteArrayContent(new byte[] { 5 }), "file", file } };
@@ -60,8 +62,11 @@ namespace TermProject.Tests
         public void WallShowsPostsNewestFirstAndPostMessageAnswersJson()
         {
             var t = Team();
-            t.V.Post("/main/wallPost", "message1", "older", "teamId", t.Id);
-            Assert.Contains("\"message1\":\"newer\"", t.V.Page("/main/postMessage?message=newer&teamId=" + t.Id));
+            t.V.Post("/main/wallPost", "__RequestVerificationToken", Token(t), "message1", "older", "teamId", t.Id);
+            Assert.Contains("\"message1\":\"newer\"", t.V.Post("/main/postMessage", "__RequestVerificationToken", Token(t), "message", "newer", "teamId", t.Id));
+            t.V.Page("/main/postMessage?message=byget&teamId=" + t.Id);
+            t.V.Post("/main/wallPost", "message1", "notoken", "teamId", t.Id);
+            Assert.DoesNotMatch("byget|notoken", t.V.Page("/main/cover"));
             Assert.Matches("newer(.|\n)*older", t.V.Page("/main/cover"));
         }
 
@@ -108,7 +113,7 @@ namespace TermProject.Tests
             T t = Team(), p = new T();
             string player = AddPlayer(t, p.Email);
             Assert.Contains(t.Name, p.V.Post("/login/login", "email", p.Email, "password", "pp"));
-            Assert.Contains("<b>" + player + "</b>: hi", p.V.Post("/main/wallPost", "message1", "hi", "teamId", t.Id));
+            Assert.Contains("<b>" + player + "</b>: hi", p.V.Post("/main/wallPost", "__RequestVerificationToken", Token(p), "message1", "hi", "teamId", t.Id));
             Assert.NotEqual("pp", new termProject.Models.DatabaseEntities3().players.Single(x => x.email == p.Email).password);
         }
 

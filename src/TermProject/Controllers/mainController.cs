@@ -70,7 +70,8 @@ namespace termProject.Controllers
             }
             return Json(0, JsonRequestBehavior.AllowGet);
         }
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public JsonResult postMessage ()
         {
             message m = new message();
@@ -95,6 +96,8 @@ namespace termProject.Controllers
             da.savePost(m);
             return Json(m, JsonRequestBehavior.AllowGet);
         }
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult wallPost(message m)
         {
             if (Session["playername"] != null)
