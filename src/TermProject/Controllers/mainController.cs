@@ -24,6 +24,10 @@ namespace termProject.Controllers
         public ActionResult cover()
         {
             int id;
+            if (Session["id"] == null)
+            {
+                return RedirectToAction("Index", "login");
+            }
             if (Session["Vid"] == null)
             {
                 id = (int)Session["id"];
