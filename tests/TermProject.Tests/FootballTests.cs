@@ -20,14 +20,7 @@ namespace TermProject.Tests
 
         static string Get(string page, string re) { return Regex.Match(page, re).Groups[1].Value; }
 
-        static string Token(T t) { return Get(t.V.Page("/main/cover"), "__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)"); }
-
-        static string Upload(HttpClient v, string url, string file, params string[] f) // fields f and a file of that name
-        {
-            var m = new MultipartFormDataContent { { new ByteArrayContent(new byte[] { 5 }), "file", file } };
-            for (int i = 0; i < f.Length; i += 2) m.Add(new StringContent(f[i + 1]), f[i]);
-            return v.PostAsync(url, m).Result.Content.ReadAsStringAsync().Result;
-        }
+        static string Token(T t) { return t.V.Token("/main/cover"); }
 
         static T Team() // signs a new team up, password "pw"
         {
@@ -53,9 +46,9 @@ namespace TermProject.Tests
             var v = Team().V;
             Assert.StartsWith("OK", v.Page(Get(v.Page("/main/cover"), "src=\"(/content/files/[^\"]+)")));
             string[] f = { "name", "N", "email", Site.Unique("t"), "password", "pw" }, src = new string[2];
-            for (int i = 0; i < 2; i++) src[i] = Get(Upload(Site.Visitor(), "/login/saveLoginData", "same.jpg", f), "src=\"(/content/files/[^\"]+)");
+            for (int i = 0; i < 2; i++) src[i] = Get(Site.Visitor().Upload("/login/saveLoginData", "same.jpg", f), "src=\"(/content/files/[^\"]+)");
             Assert.NotEqual(src[0], src[1]);
-            Assert.Contains("saveLoginData", Upload(Site.Visitor(), "/login/saveLoginData", "x.html", f));
+            Assert.Contains("saveLoginData", Site.Visitor().Upload("/login/saveLoginData", "x.html", f));
         }
 
         [Fact]
@@ -104,7 +97,7 @@ namespace TermProject.Tests
         {
             var t = Team();
             AddPlayer(t, Site.Unique("p"));
-            Assert.Contains("addPlayersaver", Upload(t.V, "/player/addPlayersaver", "x.html", "name", "N"));
+            Assert.Contains("addPlayersaver", t.V.Upload("/player/addPlayersaver", "x.html", "name", "N"));
         }
 
         [Fact]

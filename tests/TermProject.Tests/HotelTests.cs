@@ -33,8 +33,10 @@ namespace TermProject.Tests
 
         static Room Room(int h) => Db().Rooms.First(r => r.HotelId == h);
 
-        string Book(int h, int n) => g.Post("/Booking/Booked", "RoomId", Room(h).Id, "HotelId", h, "UserId", u,
-            "Block", "NOT", "NoOfRoom", n, "CheckIn", "2030-01-01", "CheckOut", "2030-01-04");
+        string Book(int h, int n, string a = "2030-01-01") => g.Post("/Booking/Booked", "RoomId", Room(h).Id, "HotelId", h, "UserId", u,
+            "Block", "NOT", "NoOfRoom", n, "CheckIn", a, "CheckOut", "2030-01-04");
+
+        string Admin(string a, string page) => m.Post("/Admin/" + a, "__RequestVerificationToken", m.Token("/Admin/" + page));
 
         [Fact]
         public void SignUpSignInAndOnlyManagerOnAdminPages()
@@ -53,9 +55,11 @@ namespace TermProject.Tests
         public void BlockedUserCannotSignInUntilUnblocked()
         {
             Guest();
-            Assert.Contains("UnBlockUser/" + u, m.Page("/Admin/BlockUser/" + u));
+            m.Page("/Admin/BlockUser/" + u);
+            Assert.StartsWith("OK /Booking/Index/1", SignIn(e).Page("/Booking/Index/1"));
+            Assert.Contains("UnBlockUser/" + u, Admin("BlockUser/" + u, "Users"));
             Assert.StartsWith("OK /Home/Login", SignIn(e).Page("/Booking/Index/1"));
-            m.Page("/Admin/UnBlockUser/" + u);
+            Admin("UnBlockUser/" + u, "Users");
             Assert.StartsWith("OK /Booking/Index/1", SignIn(e).Page("/Booking/Index/1"));
         }
 
@@ -110,14 +114,16 @@ namespace TermProject.Tests
         }
 
         [Fact]
-        public void GuestBooksFewerRoomsThanAvailableSeesAndCancels()
+        public void GuestBooksNoMoreRoomsThanAvailableSeesAndCancels()
         {
             Guest();
             int h = Hotel();
             Assert.StartsWith("OK /Home/Login", Site.Visitor().Page("/Booking/Index/" + h));
-            Assert.StartsWith("OK /Booking/Index/", Book(h, 5));
-            Assert.StartsWith("OK /Booking/Booked", Book(h, 4));
-            Assert.Equal(1, Room(h).Available);
+            Assert.StartsWith("OK /Booking/Index/", Book(h, 6));
+            Book(h, 1, "x");
+            Assert.Equal(5, Room(h).Available);
+            Assert.StartsWith("OK /Booking/Booked", Book(h, 5));
+            Assert.Equal(0, Room(h).Available);
             Assert.Contains(", 300 ", g.Page("/Booking/Mybooking/" + u));
             int b = Db().Bookings.Single(x => x.UserId == u).Id;
             Assert.DoesNotContain(", 300 ", g.Page("/Booking/DeleteBooking/" + b));
@@ -131,9 +137,9 @@ namespace TermProject.Tests
             Book(Hotel(), 1);
             string b = "Booking/" + Db().Bookings.Single(x => x.UserId == u).Id;
             Assert.Contains(b, m.Page("/Admin/Booking"));
-            m.Page("/Admin/Block" + b);
+            Admin("Block" + b, "Booking");
             Assert.DoesNotContain(b, g.Page("/Booking/Mybooking/" + u));
-            m.Page("/Admin/UnBlock" + b);
+            Admin("UnBlock" + b, "Booking");
             Assert.Contains(b, g.Page("/Booking/Mybooking/" + u));
         }
 

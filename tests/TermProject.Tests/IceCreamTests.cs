@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Net.Http;
-using System.Text.RegularExpressions;
 using TermProject.Models;
 using Xunit;
 
@@ -52,7 +51,7 @@ namespace TermProject.Tests
             Assert.Contains("action=\"/Order/orderPlacement\"", c.Page("/User/Flavours"));
             string note = Site.Unique("cones");
             Assert.Contains("Order placed", c.Post("/Order/orderPlacement", "firstname", "Ann", "oaddress", "Road", "description", note));
-            Assert.Contains(note, Admin().Page("/Order/getAllOrders"));
+            Assert.Contains(note + "</td><td>" + System.DateTime.Now.ToString("yyyy-MM-dd HH:"), Admin().Page("/Order/getAllOrders"));
             Assert.StartsWith("OK /User/Deserts", c.Page("/User/Deserts"));
         }
 
@@ -91,12 +90,14 @@ namespace TermProject.Tests
             var c = Admin();
             string ice = Site.Unique("Cone"), rec = Site.Unique("Sundae");
             Assert.Contains("ice cream added.", c.Post("/IceCreams/add", "name", ice, "price", "3", "files", Pic, "files", Pic, "files", Pic));
+            Assert.Contains("ice cream added.", c.Post("/IceCreams/add", "name", Site.Unique("Cone"), "files", Pic));
             Assert.Contains("Recepie added.", c.Post("/Receipes/add", "name", rec, "servings", "2", "file", Pic));
             int id = new IceCreamRepository().getAll().First(x => x.name == ice).IId;
             int rid = new ReceipeRepository().getAll().First(x => x.name == rec).RId;
-            Assert.DoesNotContain(ice, c.Page("/IceCreams/delete/" + id));
-            Assert.DoesNotContain(rec, c.Page("/Receipes/delete/" + rid));
-            Assert.Contains("action=\"/IceCreams/delete\"", c.Page("/IceCreams/deleteIceCreams"));
+            c.Page("/IceCreams/delete/" + id);
+            Assert.Contains(ice, c.Page("/IceCreams/Index"));
+            Assert.DoesNotContain(ice, c.Post("/IceCreams/delete", "__RequestVerificationToken", c.Token("/IceCreams/deleteIceCreams"), "id", id));
+            Assert.DoesNotContain(rec, c.Post("/Receipes/delete", "__RequestVerificationToken", c.Token("/Receipes/deleteReceipes"), "id", rid));
             Assert.StartsWith("OK /Message/getAll", c.Page("/Message/getAll"));
         }
 
@@ -112,7 +113,7 @@ namespace TermProject.Tests
         public void QuickMessageIsSavedAndAnInvalidOneGoesBackToContact()
         {
             var c = Site.Visitor();
-            string token = Regex.Match(c.Page("/Home/Contact"), "__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)").Groups[1].Value;
+            string token = c.Token("/Home/Contact");
             string note = Site.Unique("hello");
             Assert.StartsWith("OK /Home/Index", c.Post("/Message/quickMessage", "__RequestVerificationToken", token,
                 "name", "Ann", "email", "ann@mail.example", "note", note));

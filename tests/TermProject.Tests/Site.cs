@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 
 namespace TermProject.Tests
 {
@@ -35,6 +36,21 @@ namespace TermProject.Tests
         public static string Page(this HttpClient c, string url)
         {
             var r = c.GetAsync(url).Result;
+            return r.StatusCode + " " + r.RequestMessage.RequestUri.AbsolutePath + "\n" + r.Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>The anti-forgery token of the form on that page.</summary>
+        public static string Token(this HttpClient c, string url)
+        {
+            return Regex.Match(c.Page(url), "__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)").Groups[1].Value;
+        }
+
+        /// <summary>Posts fields f (name, value...) and a file of that name.</summary>
+        public static string Upload(this HttpClient v, string url, string file, params string[] f)
+        {
+            var m = new MultipartFormDataContent { { new ByteArrayContent(new byte[] { 5 }), "file", file } };
+            for (int i = 0; i < f.Length; i += 2) m.Add(new StringContent(f[i + 1]), f[i]);
+            var r = v.PostAsync(url, m).Result;
             return r.StatusCode + " " + r.RequestMessage.RequestUri.AbsolutePath + "\n" + r.Content.ReadAsStringAsync().Result;
         }
 

@@ -27,6 +27,9 @@ namespace TermProject.Tests
             Assert.Contains(name + "x", c.Page("/Addd/delete/" + id));
             Assert.DoesNotContain(name, c.Post("/Addd/delete/" + id));
             Assert.Contains("action=\"/Addd/Save\"", c.Post("/Addd/Save", "files", new byte[] { 1, 2 }));
+            string page = Site.Unique("x") + ".html";
+            c.Upload("/Addd/Save", page);
+            Assert.StartsWith("NotFound", c.Page("/Files/" + page));
             Assert.StartsWith("OK /Addd/AdminPage", c.Page("/Addd/AdminPage"));
         }
 
@@ -40,6 +43,13 @@ namespace TermProject.Tests
             Assert.DoesNotContain("Product admin", again);
         }
 
+        static System.Net.Http.HttpClient Admin()
+        {
+            var c = Site.Visitor();
+            c.Post("/Product/Admin", "AdminName", "admin", "Password", "admin123");
+            return c;
+        }
+
         static string AddProduct(System.Net.Http.HttpClient c, string name)
         {
             Assert.Contains("action=\"/Product/Save\"", c.Page("/Product/Add"));
@@ -49,8 +59,10 @@ namespace TermProject.Tests
         [Fact]
         public void ProductIsSavedWithPicture()
         {
-            var c = Site.Visitor();
+            var c = Admin();
             string name = Site.Unique("pen");
+            AddProduct(Site.Visitor(), name);
+            Assert.DoesNotContain(name, c.Page("/Product/Update"));
             Assert.StartsWith("OK /Product/Save", AddProduct(c, name));
             string id = Id(c.Page("/Product/Update"), name, "/Product/UpdateItem/");
             Assert.Contains(".jpg", c.Page("/Product/UpdateItem/" + id));
@@ -60,7 +72,7 @@ namespace TermProject.Tests
         [Fact]
         public void ProductIsUpdatedAndDeleted()
         {
-            var c = Site.Visitor();
+            var c = Admin();
             string name = Site.Unique("pen");
             AddProduct(c, name);
             string id = Id(c.Page("/Product/Update"), name, "/Product/UpdateItem/");
@@ -68,6 +80,8 @@ namespace TermProject.Tests
             string list = c.Post("/Product/UpdateConform", "Id", id, "Name", name + "x", "Code", "C2", "Price", "12", "Cid", "1", "Description", "d");
             Assert.Contains("C2 " + name + "x 12", list);
             Assert.Contains("/Product/DeleteItem/" + id, c.Page("/Product/Delete"));
+            Site.Visitor().Page("/Product/DeleteItem/" + id);
+            Assert.Contains(name, c.Page("/Product/Delete"));
             Assert.DoesNotContain(name, c.Page("/Product/DeleteItem/" + id));
             Assert.StartsWith("OK /Product/Display", c.Page("/Product/Display"));
         }
@@ -80,6 +94,7 @@ namespace TermProject.Tests
             Assert.Contains("action=\"/Customer/CustomerSignUp\"", c.Page("/Customer/SignUp"));
             Assert.StartsWith("OK /Home/Index", c.Post("/Customer/CustomerSignUp", "Name", name, "Password", "p", "Email", name + "@x.example", "Contact", "1", "Address", "a"));
             Assert.EndsWith("true", c.Page("/Customer/CheckCustomer?Name=" + name));
+            Assert.NotEqual("p", new BookStoreEntities5().Customers.Single(x => x.Name == name).Password);
             Assert.EndsWith("false", c.Page("/Customer/CheckCustomer?Name=" + Site.Unique("none")));
         }
 
@@ -124,6 +139,7 @@ namespace TermProject.Tests
             Assert.False(a.CheckUserName(lg));
             Assert.True(a.SignUp(lg));
             Assert.True(a.CheckUserName(lg));
+            Assert.NotEqual("pw", new Database1Entities().LoginInfoes.Find(lg.UserName).Password);
             Assert.True(a.Login(new LoginInfo { UserName = lg.UserName, Password = "pw" }));
             Assert.False(a.Login(new LoginInfo { UserName = lg.UserName, Password = "no" }));
         }

@@ -21,7 +21,7 @@ namespace TermProject.Controllers
         public ActionResult view_data()
         {
 
-            ViewBag.x = new SelectList(db.factory, "item_category");
+            ViewBag.x = new SelectList(db.factory, "item_category", "item_category");
             return View(db.factory.ToList());
            
         }
@@ -48,7 +48,11 @@ namespace TermProject.Controllers
             {
 
                 var file = Request.Files[i];
-                file.SaveAs(Server.MapPath("~/Files/" + Path.GetFileName(file.FileName)));
+                string name = termProject.Models.pictureName.For(file);
+                if (name != null)
+                {
+                    file.SaveAs(Server.MapPath("~/Files/" + name));
+                }
             }
             return View("add_data");
         }
@@ -100,6 +104,15 @@ namespace TermProject.Controllers
         public ActionResult AdminPage()
         {
             return View();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
 

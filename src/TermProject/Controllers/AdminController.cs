@@ -100,7 +100,7 @@ namespace TermProject.Controllers
 
                 Hotel h = new Hotel();
 
-                var edujobDatabaseEntitiesQ = e.Hotels;
+                var edujobDatabaseEntitiesQ = e.Hotels.OrderBy(x => x.Id);
 
                 foreach (var item in edujobDatabaseEntitiesQ)
                 {
@@ -154,7 +154,7 @@ namespace TermProject.Controllers
 
                     Image imgMax = new Image();
 
-                    var query = e.Images;
+                    var query = e.Images.OrderBy(x => x.Id);
 
                     foreach (var item in query)
                     {
@@ -171,6 +171,7 @@ namespace TermProject.Controllers
         }
 
 
+      [HttpPost, ValidateAntiForgeryToken]
       public ActionResult BlockUser(int id)
         {
             if (Session["user"] != null && ((User)Session["user"]).Email.Equals("manager@hotels.example"))
@@ -187,6 +188,7 @@ namespace TermProject.Controllers
             
         }
 
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult UnBlockUser(int id)
         {
             if (Session["user"] != null && ((User)Session["user"]).Email.Equals("manager@hotels.example"))
@@ -202,6 +204,7 @@ namespace TermProject.Controllers
             return RedirectToAction("Index", "Home");
         }
 
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult BlockBooking(int id)
         {
             if (Session["user"] != null && ((User)Session["user"]).Email.Equals("manager@hotels.example"))
@@ -217,6 +220,7 @@ namespace TermProject.Controllers
             return RedirectToAction("Index", "Home");
         }
 
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult UnBlockBooking(int id)
         {
             if (Session["user"] != null && ((User)Session["user"]).Email.Equals("manager@hotels.example"))

@@ -30,13 +30,12 @@ namespace TermProject.Controllers
             if (Session["user"] != null)
             {
                 easyLivingDatabaseEntities e = new easyLivingDatabaseEntities();
-                if (b.NoOfRoom < (e.Rooms.FirstOrDefault(x => x.Id == b.RoomId).Available))
+                if (b.NoOfRoom <= (e.Rooms.FirstOrDefault(x => x.Id == b.RoomId).Available))
                 {
                     Room r = e.Rooms.FirstOrDefault(x => x.Id == b.RoomId);
                     r.Available = r.Available - b.NoOfRoom;
 
                     e.Entry(r).State = System.Data.Entity.EntityState.Modified;
-                    e.SaveChanges();
 
 
 

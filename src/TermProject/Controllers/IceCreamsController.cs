@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Web;
 using System.Web.Mvc;
 using TermProject.Models;
@@ -38,26 +39,26 @@ namespace TermProject.Controllers
         {
             if (Session["isAdmin"] != null)
             {
-                for (int i = 0; i < Request.Files.Count; i++)
+                if (Request.Files.Count > 0)
                 {
                     var x = Request.Files[0];
-                    x.SaveAs(Server.MapPath("~/Content/themes/base/images/" + x.FileName));
-                    ice.image = "/Content/themes/base/images/" + x.FileName;
+                    x.SaveAs(Server.MapPath("~/Content/themes/base/images/" + Path.GetFileName(x.FileName)));
+                    ice.image = "/Content/themes/base/images/" + Path.GetFileName(x.FileName);
                 }
 
 
-                for (int i = 0; i < Request.Files.Count; i++)
+                if (Request.Files.Count > 1)
                 {
                     var x = Request.Files[1];
-                    x.SaveAs(Server.MapPath("~/Content/themes/base/images/" + x.FileName));
-                    ice.image1 = "/Content/themes/base/images/" + x.FileName;
+                    x.SaveAs(Server.MapPath("~/Content/themes/base/images/" + Path.GetFileName(x.FileName)));
+                    ice.image1 = "/Content/themes/base/images/" + Path.GetFileName(x.FileName);
                 }
 
-                for (int i = 0; i < Request.Files.Count; i++)
+                if (Request.Files.Count > 2)
                 {
                     var x = Request.Files[2];
-                    x.SaveAs(Server.MapPath("~/Content/themes/base/images/" + x.FileName));
-                    ice.image2 = "/Content/themes/base/images/" + x.FileName;
+                    x.SaveAs(Server.MapPath("~/Content/themes/base/images/" + Path.GetFileName(x.FileName)));
+                    ice.image2 = "/Content/themes/base/images/" + Path.GetFileName(x.FileName);
                 }
 
                 if (repo.addIceCream(ice))
@@ -84,6 +85,7 @@ namespace TermProject.Controllers
         }
 
 
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult delete(int id)
         {
             if (Session["isAdmin"] != null)

@@ -22,7 +22,7 @@ namespace TermProject.Controllers
             if (Session["isUser"] != null)
             {
                 o.UId = (int)Session["UId"];
-                o.dateTime = String.Format("{0:yyyy-MM-dd hh:mm:ss}", DateTime.Now);
+                o.dateTime = String.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now);
 
                 if (repo.orderPlacement(o))
                 {

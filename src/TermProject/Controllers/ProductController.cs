@@ -20,7 +20,7 @@ namespace TermProject.Controllers
             Admin ad = db.Admins.FirstOrDefault(x => x.AdminName.Equals(a.AdminName) && x.Password.Equals(a.Password));
             if(ad!=null)
             {
-                
+                Session["admin"] = ad.AdminName;
                 return View("~/views/Product/admin.cshtml");
             }
             
@@ -48,17 +48,29 @@ namespace TermProject.Controllers
         }
         public ActionResult UpdateConform(Products product)
         {
+            if (Session["admin"] == null)
+            {
+                return View("~/views/Home/adminLogin.cshtml");
+            }
             repo.UpdateItem(product);
             return RedirectToAction("update");
         }
         public ActionResult DeleteItem(int id)
         {
+            if (Session["admin"] == null)
+            {
+                return View("~/views/Home/adminLogin.cshtml");
+            }
             repo.DeleteItem(id);
             return RedirectToAction("delete");
         }
         [HttpPost]
         public ViewResult Save(HttpPostedFileBase file)
         {
+            if (Session["admin"] == null)
+            {
+                return View("~/views/Home/adminLogin.cshtml");
+            }
             if (ModelState.IsValid && file!=null)
             {
                 
@@ -84,6 +96,15 @@ namespace TermProject.Controllers
             }
             return View("~/views/Product/add.cshtml");
             
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }

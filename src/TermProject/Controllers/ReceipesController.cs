@@ -70,6 +70,7 @@ namespace TermProject.Controllers
         }
 
 
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult delete(int id)
         {
             if (Session["isAdmin"] != null)

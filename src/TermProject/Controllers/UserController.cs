@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Web;
 using System.Web.Mvc;
 using TermProject.Models;
@@ -93,8 +94,8 @@ namespace TermProject.Controllers
                     for (int i = 0; i < Request.Files.Count; i++)
                     {
                         var x = Request.Files[i];
-                        x.SaveAs(Server.MapPath("/images/" + x.FileName));
-                        u.image = "/images/" + x.FileName;
+                        x.SaveAs(Server.MapPath("/images/" + Path.GetFileName(x.FileName)));
+                        u.image = "/images/" + Path.GetFileName(x.FileName);
                     }
                 }
                 else

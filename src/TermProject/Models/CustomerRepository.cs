@@ -15,13 +15,14 @@ namespace TermProject.Models
             Customer c = new Customer();
 
             c.Name = name;
-            c.Password = pass;
+            c.Password = PasswordHash.Hash(pass);
             c.Email = email;
             c.Contact = contact;
             c.Address = address;
 
             ento.Customers.Add(c);
             ento.SaveChanges();
+            ento.Dispose();
 
             return true;
         }

@@ -69,7 +69,7 @@ namespace TermProject.Models
 
             catch
             {
-
+                return null;
             }
             if (user == null)
             {

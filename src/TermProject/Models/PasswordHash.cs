@@ -3,11 +3,15 @@ using System.Security.Cryptography;
 
 namespace TermProject.Models
 {
-    // Passwords are kept as "salt.hash" (base64), the hash a salted PBKDF2-SHA256 of the password.
+    // Passwords are kept as "salt.hash" (base64), the hash a salted PBKDF2-SHA256 of the password; no password stays null.
     public static class PasswordHash
     {
         public static string Hash(string password)
         {
+            if (password == null)
+            {
+                return null;
+            }
             byte[] salt = new byte[16];
             using (var rng = RandomNumberGenerator.Create())
             {

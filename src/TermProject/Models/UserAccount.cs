@@ -12,7 +12,7 @@ namespace TermProject.Models
             bool flag = false;
             Database1Entities dc = new Database1Entities();
             List<LoginInfo> login=null;
-                 login = dc.LoginInfoes.Where(x => x.UserName.Equals(lg.UserName) && x.Password.Equals(lg.Password)).ToList();
+                 login = dc.LoginInfoes.Where(x => x.UserName.Equals(lg.UserName)).ToList().Where(x => PasswordHash.Verify(lg.Password, x.Password)).ToList();
             
             if (login != null && login.Count > 0)
             {
@@ -35,6 +35,7 @@ namespace TermProject.Models
         {
             bool flag = false;
                Database1Entities db = new Database1Entities();
+                    lg.Password = PasswordHash.Hash(lg.Password);
                     db.LoginInfoes.Add(lg);
                     db.SaveChanges();
                    flag = true;

@@ -16,7 +16,7 @@ namespace termProject.Models
         DatabaseEntities3 da = new DatabaseEntities3();
         public void addPlayersaver(player pl)
         {
-            pl.password = pl.password == null ? null : PasswordHash.Hash(pl.password);
+            pl.password = PasswordHash.Hash(pl.password);
             da.players.Add(pl);
             da.SaveChanges();
         }
