@@ -43,8 +43,7 @@ namespace TermProject.Controllers
                     DateTime cDate = Convert.ToDateTime(b.CheckOut);
 
                     TimeSpan t = cDate - fDate;
-                    int latdiff = t.Days;
-                    b.Price = latdiff * r.Price;
+                    b.Price = t.Days * r.Price;
 
                     e.Bookings.Add(b);
 

@@ -37,7 +37,6 @@ namespace TermProject.Controllers
         }
         public ActionResult ChocolateGallery()
         {
-            Chocolate ch = new Chocolate();
             return View(e.Chocolates.ToList());
         }
 

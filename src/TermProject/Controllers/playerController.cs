@@ -22,7 +22,6 @@ namespace termProject.Controllers
             {
                 return RedirectToAction("addPlayer");
             }
-            string path = Server.MapPath("~/content/images/" + fileName).ToString();
             pl.img = fileName;
             file.SaveAs(Server.MapPath("~/content/images/"+fileName));
            pl.TeamId = (int)Session["id"];

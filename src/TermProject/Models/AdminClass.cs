@@ -38,16 +38,8 @@ namespace TermProject.Models
 
         public Chocolate GetPost(int index)
         {
-            Chocolate c;
-
             // Throws when the Id is absent rather than returning null.
-            c = e.Chocolates.First(a => a.Id == index);
-
-
-
-            return c;
-
-
+            return e.Chocolates.First(a => a.Id == index);
         }
     }
 

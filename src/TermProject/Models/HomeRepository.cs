@@ -11,7 +11,6 @@ namespace TermProject.Models
         {
 
             bool status = false;
-            User user = new User();
             try
             {
                 var s = ed.Users.First(x => x.email.Equals(u.email));

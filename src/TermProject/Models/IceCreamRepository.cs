@@ -35,8 +35,7 @@ namespace TermProject.Models
             bool status = false;
             try
             {
-                IceCream d = new IceCream();
-                d = ed.IceCreams.FirstOrDefault(x => x.IId == id);
+                IceCream d = ed.IceCreams.FirstOrDefault(x => x.IId == id);
                 ed.IceCreams.Remove(d);
                 ed.SaveChanges();
                 status = true;

@@ -31,8 +31,7 @@ namespace TermProject.Models
             bool status = false;
             try
             {
-                Receipe d = new Receipe();
-                d = ed.Receipes.FirstOrDefault(x => x.RId == id);
+                Receipe d = ed.Receipes.FirstOrDefault(x => x.RId == id);
                 ed.Receipes.Remove(d);
                 ed.SaveChanges();
                 status = true;

@@ -11,8 +11,7 @@ namespace TermProject.Models
         {
             bool flag = false;
             Database1Entities dc = new Database1Entities();
-            List<LoginInfo> login=null;
-                 login = dc.LoginInfoes.Where(x => x.UserName.Equals(lg.UserName)).ToList().Where(x => PasswordHash.Verify(lg.Password, x.Password)).ToList();
+            List<LoginInfo> login = dc.LoginInfoes.Where(x => x.UserName.Equals(lg.UserName)).ToList().Where(x => PasswordHash.Verify(lg.Password, x.Password)).ToList();
             
             if (login != null && login.Count > 0)
             {
