@@ -26,11 +26,11 @@ namespace TermProject.Controllers
         {
             if (Session["user"] != null && ((User)Session["user"]).Email.Equals("manager@hotels.example"))
             {
-                easyLivingDatabaseEntities edujobDatabaseEntities = new easyLivingDatabaseEntities();
+                easyLivingDatabaseEntities db = new easyLivingDatabaseEntities();
 
-                var edujobDatabaseEntitiesQ = edujobDatabaseEntities.Users;
+                var users = db.Users;
 
-                return View(edujobDatabaseEntitiesQ.ToList());
+                return View(users.ToList());
             }
                 return RedirectToAction("Index", "Home");
 
@@ -42,11 +42,11 @@ namespace TermProject.Controllers
         {
             if (Session["user"] != null && ((User)Session["user"]).Email.Equals("manager@hotels.example"))
             {
-                easyLivingDatabaseEntities edujobDatabaseEntities = new easyLivingDatabaseEntities();
+                easyLivingDatabaseEntities db = new easyLivingDatabaseEntities();
 
-                var edujobDatabaseEntitiesQ = edujobDatabaseEntities.Hotels;
+                var hotels = db.Hotels;
 
-                return View(edujobDatabaseEntitiesQ.ToList());
+                return View(hotels.ToList());
             }
             return RedirectToAction("Index", "Home");
 
@@ -58,11 +58,11 @@ namespace TermProject.Controllers
         {
             if (Session["user"] != null && ((User)Session["user"]).Email.Equals("manager@hotels.example"))
             {
-                easyLivingDatabaseEntities edujobDatabaseEntities = new easyLivingDatabaseEntities();
+                easyLivingDatabaseEntities db = new easyLivingDatabaseEntities();
 
-                var edujobDatabaseEntitiesQ = edujobDatabaseEntities.Bookings;
+                var bookings = db.Bookings;
 
-                return View(edujobDatabaseEntitiesQ.ToList());
+                return View(bookings.ToList());
             }
             return RedirectToAction("Index", "Home");
         }
@@ -100,9 +100,9 @@ namespace TermProject.Controllers
 
                 Hotel h = new Hotel();
 
-                var edujobDatabaseEntitiesQ = e.Hotels.OrderBy(x => x.Id);
+                var hotels = e.Hotels.OrderBy(x => x.Id);
 
-                foreach (var item in edujobDatabaseEntitiesQ)
+                foreach (var item in hotels)
                 {
                     h = item;
                 }

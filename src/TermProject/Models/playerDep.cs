@@ -23,8 +23,8 @@ namespace termProject.Models
 
         public List<player> Players(int teamId)
         {
-            List<player> playersLIst = da.players.Where(x => x.TeamId == teamId).ToList();
-            return playersLIst;
+            List<player> players = da.players.Where(x => x.TeamId == teamId).ToList();
+            return players;
         }
     }
 }

@@ -23,8 +23,8 @@ namespace termProject.Models
 
         public List<matchRequest> matchRequest(int teamId)
         {
-            List<matchRequest> playersLIst = da.matchRequests.Where(x => x.RteamId ==teamId && x.status==0).OrderByDescending(x=>x.date).ToList();
-            return playersLIst;
+            List<matchRequest> requests = da.matchRequests.Where(x => x.RteamId ==teamId && x.status==0).OrderByDescending(x=>x.date).ToList();
+            return requests;
         }
 
         public void AcceptRequest(int id)
